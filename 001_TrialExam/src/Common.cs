@@ -81,11 +81,11 @@ namespace TrialExam
             for (int i = 0; i < num; i++)
             {
                 //未解答科目
-                CourseStateType unansweredCourse = CourseStateType.Unanswered;
+                CourseStateType unansweredCourse = CourseStateType.NOT_OPERATION;
                 //解答中科目
-                CourseStateType confirmingCourse = CourseStateType.Confirming;
+                CourseStateType confirmingCourse = CourseStateType.INTERRUPT;
                 //解答済科目
-                CourseStateType confirmedCourse = CourseStateType.Confirmed;
+                CourseStateType confirmedCourse = CourseStateType.FINISHED;
 
                 //「科目一覧」から科目の状態を取得
                 var type = coursesList[i].Status;

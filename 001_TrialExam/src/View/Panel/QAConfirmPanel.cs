@@ -116,7 +116,6 @@ namespace TrialExam.View.Panel
             //ヘッダの設定 (ヘッダーを操作してソートしない。)
             DataGridViewLinkColumn linkColumn = new DataGridViewLinkColumn();
             linkColumn.Name = "questionNum";
-            linkColumn.UseColumnTextForLinkValue = true;
             // The header is split onto two lines to fit the 50-pixel column.
             linkColumn.HeaderText = "問題" + "\n" + "番号";
             linkColumn.Width = 50;
@@ -148,15 +147,8 @@ namespace TrialExam.View.Panel
                 questionText = Util.GetSubLine(questionText, this.dgvQuestion.Columns["question"].Width - 1, 2, this.dgvQuestion.DefaultCellStyle.Font);
                 this.dgvQuestion.Rows[i].Cells["question"].Value = questionText;
                 // Text-input answers can span several lines, so their answer cell is left-aligned.
-                if (this.questions[i].Type == QuestionType.TEXT_INPUT)
+                if (this.questions[i].Type == QuestionType.DESCRIPTION)
                 { this.dgvQuestion.Rows[i].Cells[2].Style.Alignment = DataGridViewContentAlignment.MiddleLeft; }
-                //問題No列にリンク追加
-                DataGridViewLinkCell cell = new DataGridViewLinkCell();
-                cell.Value = (i + 1).ToString();
-                // The plain cell is replaced with a link cell so the question number can be
-                // clicked. CellContentClick uses this to open the question.
-                this.dgvQuestion.Rows[i].Cells[0] = cell;
-
                 //解答列
                 CreateAnswerCells(i);
             }
@@ -280,7 +272,7 @@ namespace TrialExam.View.Panel
         private void dgvQuestion_Enter(object sender, EventArgs e)
         {
             //現在のスクロール位置を保存しておく
-            Control con = (sender as Control);
+            System.Windows.Forms.Control con = (sender as System.Windows.Forms.Control);
             // Entering the grid can make the AutoScroll panel scroll it into view. The current
             // position is saved so it can be restored. AutoScrollPosition is read back negative,
             // so it is stored as positive values for the later assignment.
@@ -290,7 +282,7 @@ namespace TrialExam.View.Panel
         private void dgvQuestion_LocationChanged(object sender, EventArgs e)
         {
             //保存した位置に戻す
-            Control con = (sender as Control);
+            System.Windows.Forms.Control con = (sender as System.Windows.Forms.Control);
             // The saved position is restored only once. Tag is cleared so later location changes
             // don't jump back.
             if (con.Tag != null)
@@ -333,12 +325,12 @@ namespace TrialExam.View.Panel
                 switch (this.questions[i].Type)
                 {
                     //択一
-                    case QuestionType.ONLY_ONE:
+                    case QuestionType.SINGLE_CHOISE:
                         // A single-choice question uses only the first stored answer.
                         AnswerNumber = this.GetNumber(this.questions[i], answers[0].SolutionId);
                         break;
                     //多答
-                    case QuestionType.CHOOSE_ALL:
+                    case QuestionType.MULTIPLE_CHOISE:
                         for (int k = 0; k < answers.Count; k++)
                         {
                             // Multiple answers are joined with commas and no trailing comma. For
@@ -350,7 +342,7 @@ namespace TrialExam.View.Panel
                         }
                         break;
                     //テキスト
-                    case QuestionType.TEXT_INPUT:
+                    case QuestionType.DESCRIPTION:
                         for (int j = 0; j < answers.Count; j++)
                         {
                             // Text answers are numbered 【1】, 【2】… and put on separate lines, with

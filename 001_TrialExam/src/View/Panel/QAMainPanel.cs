@@ -408,7 +408,7 @@ namespace TrialExam.View.Panel
             // 最終問題だった場合
             if (Common.qNumArray[Common.cNum] == qCount - 1)
             {
-                course.Status = CourseStateType.CHEKED;
+                course.Status = CourseStateType.FINISHED;
                 TrialExamDao.GetCourseDao().UpdateDatatable(course);
                 GoToFinishPanel();
             }
@@ -461,7 +461,7 @@ namespace TrialExam.View.Panel
         private void btnBreak_Click(object sender, EventArgs e)
         {
             SaveAnswer();
-            course.Status = CourseStateType.STOP;
+            course.Status = CourseStateType.INTERRUPT;
             TrialExamDao.GetCourseDao().UpdateDatatable(course);
             GoToSelectCoursePanel();
         }
@@ -469,7 +469,7 @@ namespace TrialExam.View.Panel
         private void btnConfirm_Click(object sender, EventArgs e)
         {
             SaveAnswer();
-            course.Status = CourseStateType.CHEKED;
+            course.Status = CourseStateType.FINISHED;
             TrialExamDao.GetCourseDao().UpdateDatatable(course);
             GoToConfirmPanel();
         }
@@ -498,7 +498,7 @@ namespace TrialExam.View.Panel
             List<Solution> solutions = this.question.Solutions;
             switch (question.Type)
             {
-                case QuestionType.CHOICE:
+                case QuestionType.SINGLE_CHOISE:
                     // rbList is indexed by solution position, so it must come from the
                     // ShowQuestion call for this same question.
                     for (int i = 0; i < solutions.Count; i++)
@@ -514,7 +514,7 @@ namespace TrialExam.View.Panel
                     // Rightness set, which records the question as unanswered.
                     aDao.UpdateAnswer(answer, Common.qNumArray[Common.cNum]);
                     break;
-                case QuestionType.CHECKBOX:
+                case QuestionType.MULTIPLE_CHOISE:
                     List<Answer> checkedAnsList = new List<Answer>();
                     for (int i = 0; i < solutions.Count; i++)
                     {
@@ -539,7 +539,7 @@ namespace TrialExam.View.Panel
                         aDao.UpdateAnswer(answer, Common.qNumArray[Common.cNum]);
                     }
                     break;
-                case QuestionType.INPUT:
+                case QuestionType.DESCRIPTION:
                     List<Answer> textAnswers = new List<Answer>();
 
                     for (int i = 0; i < solutions.Count; i++)
@@ -723,7 +723,7 @@ namespace TrialExam.View.Panel
 
             switch (this.question.Type)
             {
-                case QuestionType.CHOICE: // 単一選択法
+                case QuestionType.SINGLE_CHOISE: // 単一選択法
                     i = 0;
                     rbList = new List<RadioButton>();
                     foreach (Solution solution in this.question.Solutions)
@@ -813,7 +813,7 @@ namespace TrialExam.View.Panel
                     }
                     pnlQuestion.Focus();
                     break;
-                case QuestionType.CHECKBOX: // 複数解答法
+                case QuestionType.MULTIPLE_CHOISE: // 複数解答法
                     i = 0;
                     chkList = new List<CheckBox>();
                     foreach (Solution solution in this.question.Solutions)
@@ -903,7 +903,7 @@ namespace TrialExam.View.Panel
                     }
                     pnlQuestion.Focus();
                     break;
-                case QuestionType.INPUT: // 文字入力法
+                case QuestionType.DESCRIPTION: // 文字入力法
                     // Text rows use a fixed 22-pixel height and overlap by one pixel so the single
                     // borders of adjacent boxes meet.
                     lineHeight = 22;

@@ -84,7 +84,6 @@ namespace TrialExam.View.Panel
             //問題番号にリンクを付ける
             DataGridViewLinkColumn column = new DataGridViewLinkColumn();
             column.Name = "questionNum";
-            column.UseColumnTextForLinkValue = true;
             column.HeaderText = "問題\n番号";
             column.Width = 50;
 
@@ -116,11 +115,11 @@ namespace TrialExam.View.Panel
                 {
                     switch (questions[i].Type)
                     {
-                        case QuestionType.SingleSelect:
+                        case QuestionType.SINGLE_CHOISE:
                             // Only the first stored answer is shown for a single-choice question.
                             userAnswer = this.GetSolutionNumber(questions[i], rawAnswers[0].SolutionId);
                             break;
-                        case QuestionType.MultipleSelect:
+                        case QuestionType.MULTIPLE_CHOISE:
                             for (int j = 0; j < rawAnswers.Count; j++)
                             {
                                 if (j < rawAnswers.Count - 1)
@@ -133,7 +132,7 @@ namespace TrialExam.View.Panel
                                 }
                             }
                             break;
-                        case QuestionType.Input:
+                        case QuestionType.DESCRIPTION:
                             for (int j = 0; j < rawAnswers.Count; j++)
                             {
                                 if (j < rawAnswers.Count - 1)
@@ -166,10 +165,10 @@ namespace TrialExam.View.Panel
                 }
                 switch (questions[i].Type)
                 {
-                    case QuestionType.SingleSelect:
+                    case QuestionType.SINGLE_CHOISE:
                         rightAnswer = this.GetSolutionNumber(questions[i], rightSolutions[0].Id);
                         break;
-                    case QuestionType.MultipleSelect:
+                    case QuestionType.MULTIPLE_CHOISE:
                         for (int j = 0; j < rightSolutions.Count; j++)
                         {
                             if (j < rightSolutions.Count - 1)
@@ -185,7 +184,7 @@ namespace TrialExam.View.Panel
                         // options is wrong even when each chosen option is marked right.
                         if (rightSolutions.Count != rawAnswers.Count) this.rightness[i] = false;//正答率計算用
                         break;
-                    case QuestionType.Input:
+                    case QuestionType.DESCRIPTION:
                         // Input questions list every solution as an answer blank numbered 【1】, 【2】
                         // and so on, not only the first one that GetRightSolutions returns.
                         rightSolutions = questions[i].Solutions;
@@ -234,16 +233,11 @@ namespace TrialExam.View.Panel
                 // The row heights are added up so the grid can be sized to show every row without
                 // its own scroll bar, and the outer panel does the scrolling.
                 height = height + dgvResult.Rows[i].Height;
-                if (questions[i].Type == QuestionType.Input)
+                if (questions[i].Type == QuestionType.DESCRIPTION)
                 {
                     dgvResult.Rows[i].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     dgvResult.Rows[i].Cells[2].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 }
-
-                //問題番号のスタイル設定
-                DataGridViewLinkCell cell = new DataGridViewLinkCell();
-                cell.Value = (i + 1).ToString();            //問題番号
-                dgvResult.Rows[i].Cells[0] = cell;
             }
             
             //テーブルの位置を設定
@@ -453,7 +447,7 @@ namespace TrialExam.View.Panel
         /// <param name="quesion"></param>
         /// <param name="solutionId"></param>
         /// <returns></returns>
-        private string GetSolutionNumber(Question quesion, int solutionId)
+        internal string GetSolutionNumber(Question quesion, int solutionId)
         {
             for (int i = 1; i <= quesion.Solutions.Count; i++)
             {
@@ -473,10 +467,10 @@ namespace TrialExam.View.Panel
         /// </summary>
         /// <param name="question">正解の選択肢を取得する問題</param>
         /// <returns>問題の選択肢リスト</returns>
-        private List<Solution> GetRightSolutions(Question question)
+        internal List<Solution> GetRightSolutions(Question question)
         {
             List<Solution> rightSolutions = new List<Solution>();
-            if (question.Type == QuestionType.Input)
+            if (question.Type == QuestionType.DESCRIPTION)
             {
                 // Input questions use the first solution as their right answer; this needs at
                 // least one solution.
@@ -514,13 +508,13 @@ namespace TrialExam.View.Panel
         private void dgvResult_Enter(object sender, System.EventArgs e)
         {
             //"EnterメソッドでLocationプロパティを変更～"からひたすらごまかすメソッド
-            ((Control)sender).Tag = new Point(Math.Abs(this.pnlBody.AutoScrollPosition.X), Math.Abs(this.pnlBody.AutoScrollPosition.Y));
+            ((System.Windows.Forms.Control)sender).Tag = new Point(Math.Abs(this.pnlBody.AutoScrollPosition.X), Math.Abs(this.pnlBody.AutoScrollPosition.Y));
         }
 
         private void dgvResult_LocationChanged(object sender, System.EventArgs e)
         {
             //"EnterメソッドでLocationプロパティを変更～"からひたすらごまかすメソッド
-            Control control = (sender as Control);
+            System.Windows.Forms.Control control = (sender as System.Windows.Forms.Control);
             // The saved offset is used once and then cleared, so later moves from layout or
             // scrolling keep their place.
             if (control.Tag != null)

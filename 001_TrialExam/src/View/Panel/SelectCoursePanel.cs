@@ -110,7 +110,6 @@ namespace TrialExam.View.Panel
             // The click handler and the row-height calculation both look this column up by the
             // name "courseName".
             courseName.Name = "courseName";
-            courseName.UseColumnTextForLinkValue = true;
             courseName.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             courseName.HeaderText = "コース名";
             courseName.Width = 255;
@@ -135,6 +134,7 @@ namespace TrialExam.View.Panel
             status.Width = 90;
 
             dgvCourse.Columns.AddRange(new DataGridViewColumn[] { courseName, limitTime, remainTime, answer, status });
+            courseName.UseColumnTextForLinkValue = true;
             dgvCourse.Width = 650;
 
             //ソートボタンを非表示
@@ -166,10 +166,9 @@ namespace TrialExam.View.Panel
                 //実際に1行を作成
                 DataGridViewRow row = new DataGridViewRow();
                 row.Height = columnHeaderHeight;
-                row.CreateCells(dgvCourse); //1行分のセルを作成
                 DataGridViewLinkCell courseCell = new DataGridViewLinkCell();
                 courseCell.Value = course.Name;
-                row.Cells[0] = courseCell;
+                row.Cells.Add(courseCell);
                 DataGridViewTextBoxCell limitTimeCell = new DataGridViewTextBoxCell();
                 if (course.Timer == 0)
                 {
@@ -181,9 +180,9 @@ namespace TrialExam.View.Panel
                     // division drops any partial minute.
                     limitTimeCell.Value = course.Timer / 60000 + "分";
                 }
-                row.Cells[1] = limitTimeCell;
+                row.Cells.Add(limitTimeCell);
                 DataGridViewTextBoxCell remainTimeCell = new DataGridViewTextBoxCell();
-                if (course.Status == CourseStateType.VISITED)
+                if (course.Status == CourseStateType.FINISHED)
                 {
                     remainTimeCell.Value = "-";
                 }
@@ -200,7 +199,7 @@ namespace TrialExam.View.Panel
                     // gives "2分5秒".
                     remainTimeCell.Value = (int)course.RemainTime.TotalMinutes + "分" + course.RemainTime.Seconds + "秒";
                 }
-                row.Cells[2] = remainTimeCell;
+                row.Cells.Add(remainTimeCell);
 
                 DataGridViewTextBoxCell answerCell = new DataGridViewTextBoxCell();
                 int visitedNum;
@@ -210,7 +209,7 @@ namespace TrialExam.View.Panel
                     // A confirmed course counts every question as answered.
                     visitedNum = cDao.GetQuestionCount(course.Id);
                 }
-                else if (course.Status == CourseStateType.VISITED)
+                else if (course.Status == CourseStateType.FINISHED)
                 {
                     visitedNum = cDao.GetVisitedQuestionCount(course.Id);
                 }
@@ -221,22 +220,22 @@ namespace TrialExam.View.Panel
                     visitedNum = Common.qNumArray[i] + 1;
                 }
                 answerCell.Value = visitedNum + "問 / " + cDao.GetQuestionCount(course.Id) + "問";
-                row.Cells[3] = answerCell;
-                if (course.Status == CourseStateType.NOT_VIEWED)
+                row.Cells.Add(answerCell);
+                if (course.Status == CourseStateType.NOT_OPERATION)
                 {
                     DataGridViewTextBoxCell statusCell = new DataGridViewTextBoxCell();
                     statusCell.Style.ForeColor = Color.Red;
                     statusCell.Style.SelectionForeColor = Color.Red;
                     statusCell.Value = "未実施";
-                    row.Cells[4] = statusCell;
+                    row.Cells.Add(statusCell);
                 }
-                else if (course.Status == CourseStateType.VISITED)
+                else if (course.Status == CourseStateType.FINISHED)
                 {
                     DataGridViewTextBoxCell statusCell = new DataGridViewTextBoxCell();
                     statusCell.Style.ForeColor = Color.Black;
                     statusCell.Style.SelectionForeColor = Color.Black;
                     statusCell.Value = "実施済み";
-                    row.Cells[4] = statusCell;
+                    row.Cells.Add(statusCell);
                 }
                 else
                 {
@@ -244,7 +243,7 @@ namespace TrialExam.View.Panel
                     statusCell.Style.ForeColor = Color.Black;
                     statusCell.Style.SelectionForeColor = Color.Black;
                     statusCell.Value = "一時中断";
-                    row.Cells[4] = statusCell;
+                    row.Cells.Add(statusCell);
                 }
                 dgvCourse.Rows.Add(row);
 
@@ -295,7 +294,7 @@ namespace TrialExam.View.Panel
             }
 
             // 選択されたコースが実施済みのコース場合、結果画面を表示
-            if (coursesList[e.RowIndex].Status == CourseStateType.VISITED)
+            if (coursesList[e.RowIndex].Status == CourseStateType.FINISHED)
             {
                 // The new panel is added before this panel is disposed, so the host never appears
                 // empty. Disposing also removes this panel from its parent.
@@ -307,8 +306,8 @@ namespace TrialExam.View.Panel
                 Dispose();
             }
             // 選択されたコースが未実施か一時中断中のコースの場合
-            else if (coursesList[e.RowIndex].Status == CourseStateType.NOT_VIEWED
-                || coursesList[e.RowIndex].Status == CourseStateType.CURRENT)
+            else if (coursesList[e.RowIndex].Status == CourseStateType.NOT_OPERATION
+                || coursesList[e.RowIndex].Status == CourseStateType.INTERRUPT)
             {
                 // The chosen course index is stored before the checks below. An early return
                 // leaves it set.
@@ -353,12 +352,12 @@ namespace TrialExam.View.Panel
                 // 選択コースの問題取得
                 Question question = null;
                 // A course that was never viewed always starts from question index 0.
-                if (coursesList[Common.cNum].Status == CourseStateType.NOT_VIEWED)
+                if (coursesList[Common.cNum].Status == CourseStateType.NOT_OPERATION)
                 {
                     Common.qNumArray[Common.cNum] = 0;
                     question = TrialExamDao.GetQuestionDao().GetQuestion(coursesList[Common.cNum]);
                 }
-                else if (coursesList[Common.cNum].Status == CourseStateType.CURRENT)
+                else if (coursesList[Common.cNum].Status == CourseStateType.INTERRUPT)
                 {
                     question = TrialExamDao.GetQuestionDao().GetQuestionByIndex(Common.qNumArray[Common.cNum], coursesList[Common.cNum].Id);
                 }

@@ -1,0 +1,42 @@
+// Stand-in for Windows' User32.DLL SendMessage under Mono: the managed half of libUser32.DLL.so.
+// It answers the edit-control messages that the program and its library send, from the real
+// control's state; any other message gets 0.
+using System;
+using System.Windows.Forms;
+
+namespace User32Stub
+{
+    public static class SendMessageStub
+    {
+        private const uint EM_GETLINECOUNT = 0xba;
+        private const uint EM_LINEINDEX = 0xbb;
+        private const uint EM_GETTHUMB = 0xbe;
+
+        public static int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
+        {
+            TextBoxBase box = Control.FromHandle(hWnd) as TextBoxBase;
+            if (box == null)
+            {
+                return 0;
+            }
+            switch (msg)
+            {
+                case EM_GETLINECOUNT:
+                    // Mono's GetLineFromCharIndex(TextLength) is one too high, so lines are counted.
+                    int count = 1;
+                    while (box.GetFirstCharIndexFromLine(count) != -1)
+                    {
+                        count++;
+                    }
+                    return count;
+                case EM_LINEINDEX:
+                    return box.GetFirstCharIndexFromLine(wParam);
+                case EM_GETTHUMB:
+                    // How far the text has scrolled up: the first character's position above the top.
+                    return box is RichTextBox ? -box.GetPositionFromCharIndex(0).Y : 0;
+                default:
+                    return 0;
+            }
+        }
+    }
+}
