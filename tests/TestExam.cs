@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using TrialExam.View.Panel;
 using TrialExamCommon.DAO;
 
 namespace TrialExam.Tests
@@ -168,6 +169,32 @@ namespace TrialExam.Tests
                 action(dialog);
             };
             timer.Start();
+        }
+
+        /// <summary>Gives a message box its answer and returns its text.</summary>
+        public static string Answer(Form box, DialogResult result)
+        {
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            box.DialogResult = result;
+            return text;
+        }
+
+        /// <summary>
+        /// Starts a course from the list as a click on its name does, once its options are chosen.
+        /// </summary>
+        public static QAMainPanel Begin(MainForm form, int row)
+        {
+            Common.isFirst[row] = false;
+            ClickLink(Screen(form), "dgvCourse", "dgvCourse_CellContentClick", row);
+            return (QAMainPanel)Screen(form);
+        }
+
+        /// <summary>Presses 次へ: ButtonEx takes a second press within the double-click time as a
+        /// double click, so the test waits that long first.</summary>
+        public static void Next(Control screen)
+        {
+            System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime + 50);
+            Click(screen, "btnNext");
         }
 
         /// <summary>Cells of a grid row as text.</summary>

@@ -19,6 +19,12 @@ namespace User32Stub
             {
                 return 0;
             }
+            if (msg == EM_GETLINECOUNT || msg == EM_LINEINDEX)
+            {
+                // Mono wraps text set before the handle existed at a wrong width: wrap it again.
+                box.WordWrap = !box.WordWrap;
+                box.WordWrap = !box.WordWrap;
+            }
             switch (msg)
             {
                 case EM_GETLINECOUNT:

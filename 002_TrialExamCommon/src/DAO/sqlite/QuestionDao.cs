@@ -417,7 +417,8 @@ namespace TrialExamCommon.DAO.sqlite
                     tmpQuestion.CourseId = course.Id;
                     questions.Add(tmpQuestion);
                 }
-
+                // GetSolutions below reuses _cmd, which needs this reader closed.
+                reader.Close();
 
                 // The connection is closed before the early return, because connClose at the end
                 // is skipped on this path.
