@@ -1,0 +1,91 @@
+using System.Drawing;
+using System.Windows.Forms;
+using TrialExam.Tool;
+using TrialExamCommon.Compornent;
+using Xunit;
+
+namespace TrialExam.Tests
+{
+    public class ControlTests
+    {
+        private static readonly Font font = new Font("MS UI Gothic", 11.25F);
+        private const string LongText = "A course name long enough to wrap onto several lines of a narrow column in the course list";
+
+        [Fact]
+        public void LinesAreCountedAndCutAsTheTextWraps()
+        {
+            Assert.Equal(1, Util.GetLineCount(255, "Basics", font));
+            Assert.True(Util.GetLineCount(255, LongText, font) >= 3);
+
+            Assert.Equal("Basics", Util.GetSubLine("Basics", 469, 2, font));
+            string cut = Util.GetSubLine(LongText + " " + LongText, 469, 2, font);
+            Assert.EndsWith("...", cut);
+            Assert.StartsWith(cut.Substring(0, cut.Length - 3), LongText + " " + LongText);
+            Assert.Equal(2, Util.GetLineCount(469, cut, font));
+        }
+
+        [Fact]
+        public void RichTextFitsItsContent()
+        {
+            using (Form form = new Form())
+            {
+                RichTextBoxEx box = new RichTextBoxEx { BorderStyle = BorderStyle.None, Size = new Size(300, 1) };
+                DataGridViewEx grid = new DataGridViewEx { RichTextColumn = "text", Size = new Size(320, 400) };
+                grid.Columns.Add("text", "text");
+                grid.Columns[0].Width = 300;
+                form.Controls.Add(box);
+                form.Controls.Add(grid);
+                form.Show();
+                box.Rtf = TestExam.Rtf(@"one\par two\par three\par four");
+                box.FitToTall();
+                Assert.True(box.Height > 3 * font.Height, "box height " + box.Height);
+
+                foreach (string text in new[] { "one", @"one\par two\par three\par four" })
+                {
+                    DataGridViewRow row = new DataGridViewRow();
+                    row.CreateCells(grid, TestExam.Rtf(text));
+                    grid.Rows.Add(row);
+                }
+                Assert.True(grid.Rows[1].Height > grid.Rows[0].Height + font.Height,
+                    "row heights " + grid.Rows[0].Height + ", " + grid.Rows[1].Height);
+            }
+        }
+
+        [Fact]
+        public void TextGridRowGrowsWithWrappedText()
+        {
+            using (Form form = new Form())
+            {
+                DataGridViewTextEx grid = new DataGridViewTextEx { Size = new Size(320, 400) };
+                grid.Columns.Add("text", "text");
+                grid.Columns[0].Width = 150;
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Rows.Add("short");
+                grid.Rows.Add(LongText);
+                Assert.True(grid.Rows[1].Height > 2 * grid.Rows[0].Height - 6);
+            }
+        }
+
+        [Fact]
+        public void ButtonExTakesAQuickSecondClickAsADoubleClick()
+        {
+            using (Form form = new Form())
+            {
+                ButtonEx button = new ButtonEx();
+                form.Controls.Add(button);
+                form.Show();
+                int clicks = 0, doubleClicks = 0;
+                button.Click += (s, e) => clicks++;
+                button.DoubleClick += (s, e) => doubleClicks++;
+                button.PerformClick();
+                button.PerformClick();
+                Assert.Equal(1, clicks);
+                Assert.Equal(1, doubleClicks);
+                System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime + 50);
+                button.PerformClick();
+                Assert.Equal(2, clicks);
+            }
+        }
+    }
+}
