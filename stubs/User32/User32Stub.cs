@@ -2,6 +2,7 @@
 // It answers the edit-control messages that the program and its library send, from the real
 // control's state; any other message gets 0.
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace User32Stub
@@ -19,12 +20,9 @@ namespace User32Stub
             {
                 return 0;
             }
-            if (msg == EM_GETLINECOUNT || msg == EM_LINEINDEX)
-            {
-                // Mono wraps text set before the handle existed at a wrong width: wrap it again.
-                box.WordWrap = !box.WordWrap;
-                box.WordWrap = !box.WordWrap;
-            }
+            // Mono wraps text set before the handle existed at a wrong width: wrap it again.
+            box.WordWrap = !box.WordWrap;
+            box.WordWrap = !box.WordWrap;
             switch (msg)
             {
                 case EM_GETLINECOUNT:
@@ -38,8 +36,11 @@ namespace User32Stub
                 case EM_LINEINDEX:
                     return box.GetFirstCharIndexFromLine(wParam);
                 case EM_GETTHUMB:
-                    // How far the text has scrolled up: the first character's position above the top.
-                    return box is RichTextBox ? -box.GetPositionFromCharIndex(0).Y : 0;
+                    // The callers scroll to the end first, so the thumb stands where the text is
+                    // taller than the box: the height of Mono's laid-out text less the box's.
+                    object document = typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    int height = (int)document.GetType().GetProperty("Height", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(document, null);
+                    return box is RichTextBox ? Math.Max(0, height - box.ClientSize.Height) : 0;
                 default:
                     return 0;
             }

@@ -112,6 +112,7 @@ namespace TrialExam.View.Panel
             this.dgvCourse.TabIndex = 17;
             this.dgvCourse.TabStop = false;
             this.dgvCourse.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCourse_CellContentClick);
+            this.dgvCourse.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvCourse_CellPainting);
             // 
             // labelConfig1
             // 
