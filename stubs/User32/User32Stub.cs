@@ -16,7 +16,7 @@ namespace User32Stub
         public static int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
         {
             TextBoxBase box = Control.FromHandle(hWnd) as TextBoxBase;
-            if (box == null)
+            if (box == null || msg < EM_GETLINECOUNT || msg > EM_GETTHUMB)
             {
                 return 0;
             }
@@ -38,9 +38,13 @@ namespace User32Stub
                 case EM_GETTHUMB:
                     // The callers scroll to the end first, so the thumb stands where the text is
                     // taller than the box: the height of Mono's laid-out text less the box's.
+                    if (!(box is RichTextBox))
+                    {
+                        return 0;
+                    }
                     object document = typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                     int height = (int)document.GetType().GetProperty("Height", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(document, null);
-                    return box is RichTextBox ? Math.Max(0, height - box.ClientSize.Height) : 0;
+                    return Math.Max(0, height - box.ClientSize.Height);
                 default:
                     return 0;
             }

@@ -420,6 +420,7 @@ namespace TrialExamCommon.DAO.sqlite
                 // GetSolutions below reuses _cmd, which needs this reader closed.
                 reader.Close();
 
+
                 // The connection is closed before the early return, because connClose at the end
                 // is skipped on this path.
                 if (questions.Count == 0)
