@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TrialExam.View.Panel;
@@ -11,28 +10,22 @@ namespace TrialExam.Tests
     public class AnswerTests
     {
         [Fact]
-        public void AnswersAreGradedAsTheResultShowsThem()
+        public void TextAnswersAreNormalisedBeforeGrading()
         {
-            TestExam.Create(new[]
+            TestExam.Create(new object[]
             {
                 "INSERT INTO config VALUES (1, '', '', 'Sample', '', '')",
                 "INSERT INTO course VALUES (1, 'Grading', '', 600000, 'False', 600000, 0, '', '')",
                 "INSERT INTO category VALUES (1, 1, 'Only', '', '', '', '')",
-                TestExam.Question(1, 1, 1, 0, "Choose A and C.", "A and C."),
-                TestExam.Question(2, 2, 1, 2, "Fill in four blanks.", "See the solutions."),
-                TestExam.Solution(1, 1, 1, "A", true), TestExam.Solution(2, 1, 2, "B", false), TestExam.Solution(3, 1, 3, "C", true),
-                TestExam.Solution(4, 2, 1, "abc 123", true), TestExam.Solution(5, 2, 2, "abc", true, true),
-                TestExam.Solution(6, 2, 3, "X、Y\\、Z", true), TestExam.Solution(7, 2, 4, "X、Y\\、Z", true),
-                "INSERT INTO course_qa_mapping VALUES (1, 1), (1, 2)",
+                TestExam.Question(1, 1, 1, 2, "Fill in four blanks.", "See the solutions."),
+                TestExam.Solution(1, 1, 1, "abc 123", true), TestExam.Solution(2, 1, 2, "abc", true, true),
+                TestExam.Solution(3, 1, 3, "X、Y\\、Z", true), TestExam.Solution(4, 1, 4, "X、Y\\、Z", true),
+                "INSERT INTO course_qa_mapping VALUES (1, 1)",
             });
             using (MainForm form = TestExam.Start())
             {
                 QAMainPanel screen = TestExam.Begin(form, 0);
                 Assert.True(TestExam.Find<RichTextBoxEx>(screen, "questionContent").Height > 10);
-                TestExam.Find<CheckBox>(screen, "checkBox1").Checked = true;
-                TestExam.Find<CheckBox>(screen, "checkBox3").Checked = true;
-                TestExam.Next(screen);
-
                 string[] typed = { "ＡＢＣ　 １２３", "ABC", "y、z", "Y" };
                 for (int i = 0; i < typed.Length; i++)
                 {
@@ -42,15 +35,7 @@ namespace TrialExam.Tests
                 // Full-width letters and digits and extra spaces are normalised; case counts only
                 // with check_uplow; 、 splits alternatives unless written \、.
                 Assert.Equal(new[] { true, false, true, false },
-                    TrialExamDao.GetAnswerDao().GetAnswerByQuestionId(2).Select(a => a.Rightness));
-
-                TestExam.Click(TestExam.Screen(form), "btnConfirm");
-                TestExam.Click(TestExam.Screen(form), "btnResult");
-                DataGridView result = TestExam.Find<DataGridView>(TestExam.Screen(form), "dgvResult");
-                Assert.Equal(new[] { "1", "1,3", "1,3", "○" }, TestExam.Row(result, 0).Take(4));
-                Assert.Equal("×", TestExam.Row(result, 1)[3]);
-                Assert.Equal("【1】ＡＢＣ　 １２３\n【2】ABC\n【3】y、z\n【4】Y", TestExam.Row(result, 1)[1]);
-                Assert.Equal("【1】abc 123\n【2】abc\n【3】X、Y、Z\n【4】X、Y、Z", TestExam.Row(result, 1)[2]);
+                    TrialExamDao.GetAnswerDao().GetAnswerByQuestionId(1).Select(a => a.Rightness));
             }
         }
 

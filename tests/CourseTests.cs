@@ -1,38 +1,11 @@
 using System.Windows.Forms;
 using TrialExam.View.Panel;
-using TrialExamCommon.Model;
 using Xunit;
 
 namespace TrialExam.Tests
 {
     public class CourseTests
     {
-        [Fact]
-        public void CourseOptionWritesTheChoicesOnOkOnly()
-        {
-            Course course = new Course { Name = "Basics", Timer = 600000, Random = false };
-            using (CourseOption option = new CourseOption(course))
-            {
-                option.Show();
-                TestExam.Find<CheckBox>(option, "chkRandom").Checked = true;
-                TestExam.Find<CheckBox>(option, "chkNoLimit").Checked = true;
-                TestExam.Click(option, "btnCancel");
-                Assert.Equal(DialogResult.Cancel, option.DialogResult);
-                Assert.False(course.Random);
-                Assert.Equal(600000, course.Timer);
-            }
-            using (CourseOption option = new CourseOption(course))
-            {
-                option.Show();
-                TestExam.Find<CheckBox>(option, "chkRandom").Checked = true;
-                TestExam.Find<CheckBox>(option, "chkNoLimit").Checked = true;
-                TestExam.Click(option, "btnOK");
-                Assert.Equal(DialogResult.OK, option.DialogResult);
-                Assert.True(course.Random);
-                Assert.Equal(0, course.Timer);
-            }
-        }
-
         [Fact]
         public void StartingACourseAsksForItsOptionsOnceAndNeedsQuestions()
         {

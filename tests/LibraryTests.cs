@@ -13,7 +13,7 @@ namespace TrialExam.Tests
     public class LibraryTests
     {
         /// <summary>Opens the test's database writable, as an authoring caller does.</summary>
-        private static string Writable(IEnumerable<string> rows)
+        private static string Writable(IEnumerable<object> rows)
         {
             string path = TestExam.Create(rows);
             TrialExamDao.ReadOnlyFlg = false;

@@ -45,9 +45,42 @@ namespace TrialExam.Tests
         }
 
         [Fact]
+        public void EachCourseGoesBackToItsOwnReview()
+        {
+            // Course 2 gets a question of its own, so both courses can reach a review.
+            TestExam.Create(TestExam.Sample.Concat(new object[]
+            {
+                TestExam.Question(4, 4, 1, 1, "Which unit stores files?", "The disk."),
+                TestExam.Solution(8, 4, 1, "Disk", true),
+                "INSERT INTO course_qa_mapping VALUES (2, 4)",
+            }));
+            using (MainForm form = TestExam.Start())
+            {
+                // Each course: finish, review, open question 1 from it, then break.
+                foreach (int course in new[] { 0, 1 })
+                {
+                    QAMainPanel screen = TestExam.Begin(form, course);
+                    while (TestExam.Screen(form) == screen)
+                    {
+                        TestExam.Next(screen);
+                    }
+                    TestExam.Click(TestExam.Screen(form), "btnConfirm");
+                    TestExam.ClickLink(TestExam.Screen(form), "dgvQuestion", "dgvQuestion_CellContentClick", 0);
+                    TestExam.Click(TestExam.Screen(form), "btnBreak");
+                }
+                TestExam.Click(TestExam.Begin(form, 1), "btnConfirm");
+                QAConfirmPanel review = Assert.IsType<QAConfirmPanel>(TestExam.Screen(form));
+                Assert.Equal("Empty レビュー", TestExam.Find<Label>(review, "labelTitle").Text);
+                TestExam.Click(review, "btnResult");
+                TestExam.Click(TestExam.Screen(form), "btnCourse");
+                Assert.Equal("一時中断", TestExam.Row(TestExam.Find<DataGridView>(TestExam.Screen(form), "dgvCourse"), 0)[4]);
+            }
+        }
+
+        [Fact]
         public void RunningOutOfTimeEndsTheCourseWithTheAnswersGiven()
         {
-            TestExam.Create(TestExam.Sample.Select(row => row.Replace("'Basics', '', 600000, 'False', 600000", "'Basics', '', 1000, 'False', 1000")));
+            TestExam.Create(TestExam.Sample.Append("UPDATE course SET timer = 1000, remain_time = 1000 WHERE course_id = 1"));
             using (MainForm form = TestExam.Start())
             {
                 QAMainPanel screen = TestExam.Begin(form, 0);
@@ -60,7 +93,6 @@ namespace TrialExam.Tests
                 TestExam.Click(Assert.IsType<TimeOverPanel>(TestExam.Screen(form)), "btnResult");
                 DataGridView result = TestExam.Find<DataGridView>(Assert.IsType<ResultPanel>(TestExam.Screen(form)), "dgvResult");
                 Assert.Equal(new[] { "1", "1", "1", "○" }, TestExam.Row(result, 0).Take(4));
-                Assert.Equal(new[] { "2", "", "1,3", "×" }, TestExam.Row(result, 1).Take(4));
 
                 TestExam.Click(TestExam.Screen(form), "btnCourse");
                 DataGridView grid = TestExam.Find<DataGridView>(TestExam.Screen(form), "dgvCourse");

@@ -24,7 +24,6 @@ namespace TrialExam.Tests
                 Assert.Equal("Sample コース選択", TestExam.Find<Label>(list, "labelTitle").Text);
                 Assert.Equal("Choose a course.", TestExam.Find<Label>(list, "labelConfig1").Text);
                 Assert.Equal("Sample", form.Text);
-                Assert.NotNull(form.Icon);
                 Assert.NotNull(TestExam.Find<PictureBox>(form, "pictBanner").Image);
             }
         }

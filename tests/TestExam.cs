@@ -39,7 +39,7 @@ namespace TrialExam.Tests
 
         /// <summary>Course 1 (10 minutes): single choice, multiple choice and text input over two
         /// categories. Course 2 (5 minutes): no questions.</summary>
-        public static readonly string[] Sample =
+        public static readonly object[] Sample =
         {
             "INSERT INTO config VALUES (1, 'Choose a course.', 'Notes.', 'Sample', '', '')",
             "INSERT INTO course VALUES (1, 'Basics', '', 600000, 'False', 600000, 0, '', '')",
@@ -60,22 +60,30 @@ namespace TrialExam.Tests
             return @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs22 " + text + "}";
         }
 
-        public static string Question(int id, int index, int category, int type, string content, string exposition)
+        public static SQLiteCommand Question(int id, int index, int category, int type, string content, string exposition)
         {
-            return string.Format("INSERT INTO question VALUES ({0}, {1}, {2}, 'Q{0}', '{3}', '{4}', {5}, '', '')",
-                id, index, category, Rtf(content), Rtf(exposition), type);
+            return Insert("question", id, index, category, "Q" + id, Rtf(content), Rtf(exposition), type, "", "");
         }
 
-        public static string Solution(int id, int question, int index, string content, bool right, bool checkUpLow = false)
+        public static SQLiteCommand Solution(int id, int question, int index, string content, bool right, bool checkUpLow = false)
         {
-            return string.Format("INSERT INTO solution VALUES ({0}, {1}, {2}, 'False', '{3}', '{4}', '{5}', '', '')",
-                id, question, index, content, checkUpLow, right);
+            return Insert("solution", id, question, index, "False", content, checkUpLow.ToString(), right.ToString(), "", "");
+        }
+
+        private static SQLiteCommand Insert(string table, params object[] values)
+        {
+            SQLiteCommand cmd = new SQLiteCommand("INSERT INTO " + table + " VALUES (" + string.Join(", ", values.Select((v, i) => "@p" + i)) + ")");
+            for (int i = 0; i < values.Length; i++)
+            {
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            }
+            return cmd;
         }
 
         /// <summary>
-        /// Makes GaldaLin.db in a new working folder and returns its path.
+        /// Makes GaldaLin.db in a new working folder from SQL texts and commands, and returns its path.
         /// </summary>
-        public static string Create(IEnumerable<string> rows)
+        public static string Create(IEnumerable<object> rows)
         {
             error = null;
             string dir = Path.Combine(Path.GetTempPath(), "trialexam-" + Guid.NewGuid().ToString("N"));
@@ -86,12 +94,12 @@ namespace TrialExam.Tests
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + path))
             {
                 conn.Open();
-                foreach (string sql in new[] { schema }.Concat(rows))
+                foreach (object row in new[] { schema }.Concat(rows))
                 {
-                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
-                    {
-                        cmd.ExecuteNonQuery();
-                    }
+                    // Sample's commands are used again by later tests, so they are not disposed.
+                    SQLiteCommand cmd = row as SQLiteCommand ?? new SQLiteCommand((string)row);
+                    cmd.Connection = conn;
+                    cmd.ExecuteNonQuery();
                 }
             }
             Reset();
@@ -114,7 +122,8 @@ namespace TrialExam.Tests
         }
 
         /// <summary>
-        /// Opens the main window as Program.Main does, on the database in the working folder.
+        /// Shows the main window on the database in the working folder; errors in its screens reach
+        /// the test through DoEvents, not Program's handlers.
         /// </summary>
         public static MainForm Start()
         {

@@ -35,9 +35,11 @@ namespace TrialExamCommon.Compornent
 				return;
 			}
 
-			// Link cells keep their default drawing so they stay clickable links.
+			// Link cells keep their default drawing so they stay clickable links, through the grid's
+			// CellPainting handlers.
 			if(this.Columns[e.ColumnIndex] is DataGridViewLinkColumn)
 			{
+				base.OnCellPainting(e);
 				return;
 			}
 

@@ -36,6 +36,8 @@ namespace TrialExam.View.Panel
         public QAConfirmPanel(Course course)
         {
             InitializeComponent();
+            // Each course's review has its own name, so a hidden one is found for its course only.
+            this.Name = "QAConfirmPanel" + Common.cNum;
 
             this.course = course;
             // These are the bounds compared and subtracted on each 1000 ms tick.
@@ -83,6 +85,7 @@ namespace TrialExam.View.Panel
 
             //リンクをクリックしたときイベント発生
             this.dgvQuestion.CellContentClick += dgvQuestion_CellContentClick;
+            this.dgvQuestion.CellPainting += dgvQuestion_CellPainting;
 
             //「ヘッダーのスタイル」
             this.dgvQuestion.EnableHeadersVisualStyles = false;

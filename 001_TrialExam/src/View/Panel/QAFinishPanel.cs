@@ -102,7 +102,7 @@ namespace TrialExam.View.Panel
             QAConfirmPanel confirmPanel = null;
             if (Common.isConfirmed[Common.cNum])
             {
-                confirmPanel = (QAConfirmPanel)this.Parent.Controls["QAConfirmPanel"];
+                confirmPanel = (QAConfirmPanel)this.Parent.Controls["QAConfirmPanel" + Common.cNum];
             }
             this.Parent.SuspendLayout();
             if (confirmPanel == null)

@@ -1026,9 +1026,9 @@ namespace TrialExam.View.Panel
         private void GoToConfirmPanel()
         {
             // The review screen is not created here; it must already be a child of the same parent
-            // under the name "QAConfirmPanel", and it receives the remaining time left on this
-            // panel's clock.
-            QAConfirmPanel confirmPanel = (QAConfirmPanel)this.Parent.Controls["QAConfirmPanel"];
+            // under the name "QAConfirmPanel" and the course number, and it receives the remaining
+            // time left on this panel's clock.
+            QAConfirmPanel confirmPanel = (QAConfirmPanel)this.Parent.Controls["QAConfirmPanel" + Common.cNum];
             confirmPanel.Dock = DockStyle.Fill;
             this.Parent.SuspendLayout();
             confirmPanel.RemainTime = this.course.RemainTime;
