@@ -1,4 +1,7 @@
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TrialExam.Tool;
 using TrialExamCommon.Compornent;
@@ -30,7 +33,7 @@ namespace TrialExam.Tests
             using (Form form = new Form())
             {
                 RichTextBoxEx box = new RichTextBoxEx { BorderStyle = BorderStyle.None, Size = new Size(300, 1) };
-                DataGridViewEx grid = new DataGridViewEx { RichTextColumn = "text", Size = new Size(320, 400) };
+                DataGridViewEx grid = new DataGridViewEx { RichTextColumn = "text", Size = new Size(320, 400), AllowUserToAddRows = false };
                 grid.Columns.Add("text", "text");
                 grid.Columns[0].Width = 300;
                 form.Controls.Add(box);
@@ -48,6 +51,13 @@ namespace TrialExam.Tests
                 }
                 Assert.True(grid.Rows[1].Height > grid.Rows[0].Height + font.Height,
                     "row heights " + grid.Rows[0].Height + ", " + grid.Rows[1].Height);
+
+                // Rows added in one call each get their own box, and a header's style is no row's.
+                grid.Rows.AddRange(Rows(grid, TestExam.Rtf("one"), TestExam.Rtf(@"one\par two\par three\par four")));
+                Assert.Equal(grid.Rows[1].Height, grid.Rows[3].Height);
+                grid.Columns[0].HeaderCell.Style.BackColor = Color.White;
+                grid.Refresh();
+                TestExam.DoEvents();
             }
         }
 
@@ -64,6 +74,38 @@ namespace TrialExam.Tests
                 grid.Rows.Add("short");
                 grid.Rows.Add(LongText);
                 Assert.True(grid.Rows[1].Height > 2 * grid.Rows[0].Height - 6);
+                grid.Rows.AddRange(Rows(grid, LongText, LongText));
+                Assert.Equal(grid.Rows[1].Height, grid.Rows[3].Height);
+
+                // The new-row placeholder has no value; a formatted value is drawn as formatted.
+                grid.Rows[0].Cells[0].Style.Format = "N0";
+                grid.Rows[0].Cells[0].Value = 1234567;
+                byte[] formatted = Picture(grid);
+                grid.Rows[0].Cells[0].Style.Format = "";
+                grid.Rows[0].Cells[0].Value = "1,234,567";
+                Assert.Equal(Picture(grid), formatted);
+            }
+        }
+
+        private static DataGridViewRow[] Rows(DataGridView grid, params string[] values)
+        {
+            return values.Select(value =>
+            {
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(grid, value);
+                return row;
+            }).ToArray();
+        }
+
+        private static byte[] Picture(Control control)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+                TestExam.DoEvents();
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
             }
         }
 

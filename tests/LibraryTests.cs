@@ -55,6 +55,10 @@ namespace TrialExam.Tests
         public void AuthoringWritesAQuestionWithItsSolutionsAndDeletesItWithTheCourse()
         {
             string path = Writable(new string[0]);
+            CommonDao common = new CommonDao();
+            common.connOpen();
+            Assert.Equal(0, common.GetMaxValue("course"));
+            common.connClose();
             Course course = TrialExamDao.GetCourseDao().InsertCourse(new Course { Name = "Basics", Comment = "", Timer = 600000 });
             Category category = TrialExamDao.GetCategoryCao().InsertCategory(new Category { Index = 1, Name = "Hardware", Comment = "", Note = "" });
             Question question = TrialExamDao.GetQuestionDao().InsertQuestion(new Question
@@ -75,6 +79,22 @@ namespace TrialExam.Tests
                 Assert.Equal(0L, Count(path, "SELECT COUNT(*) FROM " + table));
             }
             Assert.Equal(1L, Count(path, "SELECT COUNT(*) FROM category"));
+        }
+
+        [Fact]
+        public void QuestionsAreReadWithOrWithoutACourse()
+        {
+            Writable(TestExam.Sample.Concat(new object[] { TestExam.Question(4, 4, 1, 1, "Unmapped", "None."), TestExam.Solution(8, 4, 1, "Yes", true) }));
+            QuestionDao questions = TrialExamDao.GetQuestionDao();
+            List<Question> all = questions.GetQuestions();
+            Assert.Equal(new[] { 1, 2, 3, 4 }, all.Select(q => q.Id));
+            Assert.Equal(new[] { 1, 1, 1, 0 }, all.Select(q => q.CourseId));
+            Assert.Equal(new[] { 2, 3, 2, 1 }, all.Select(q => q.Solutions.Count));
+
+            Question unmapped = questions.GetQuestionById(4);
+            Assert.Equal("Q4", unmapped.Title);
+            Assert.Equal(0, unmapped.CourseId);
+            Assert.Equal("Yes", unmapped.Solutions.Single().Content);
         }
 
         [Fact]

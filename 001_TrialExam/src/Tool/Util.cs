@@ -155,7 +155,7 @@ namespace TrialExam.Tool {
 				// Drops one character before the start index, as well as the line break before the
 				// requested line.
 				returnStr = text.Substring(0, startIndex - 1);
-				returnStr = Regex.Replace(returnStr, "\r\n\r$", "");
+				returnStr = Regex.Replace(returnStr, "(\r\n)?\r$", "");
 				return returnStr + "...";
 			}
 		}

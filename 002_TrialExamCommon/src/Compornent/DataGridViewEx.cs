@@ -118,9 +118,8 @@ namespace TrialExamCommon.Compornent
         protected override void OnCellStyleChanged(DataGridViewCellEventArgs e)
         {
             base.OnCellStyleChanged(e);
-            // The early return covers only an empty grid; the row index must still have a matching
-            // box.
-            if (this.Rows.Count < 1) return;
+            // The early return covers an empty grid and header cells, whose row index is -1.
+            if (this.Rows.Count < 1 || e.RowIndex < 0) return;
             richTextBoxList[e.RowIndex].BackColor = this.Rows[e.RowIndex].Cells[this.richTextColumnIndex].Style.BackColor;
         }
 
@@ -161,32 +160,35 @@ namespace TrialExamCommon.Compornent
             if (AllowUserToAddRows && e.RowCount == 0) return;
             richTextColumnIndex = Rows[0].Cells[RichTextColumn].ColumnIndex;
 
-            // Only one box is created per call, even when e.RowCount is greater than one.
-            RichTextBox richTextBox = new RichTextBoxEx();
-            richTextBox.Name = "rtbCell" + e.RowIndex;
-            richTextBox.Visible = false;
-            richTextBox.Height = richTextColumnHeight;
-            richTextBox.Width = Columns[richTextColumnIndex].Width;
-            richTextBox.BorderStyle = BorderStyle.None;
-            richTextBox.BackColor = Rows[e.RowIndex].Cells[richTextColumnIndex].Style.BackColor;
-            // Added to Controls before the RTF is loaded and measured, so the box has a window
-            // handle for the focus, scroll and SendMessage calls below.
-            Controls.Add(richTextBox);
-            richTextBoxList.Add(richTextBox);
-            if (Rows[e.RowIndex].Cells[richTextColumnIndex].Value != null)
+            // One box is created for each added row.
+            for (int rowIndex = e.RowIndex; rowIndex < e.RowIndex + e.RowCount; rowIndex++)
             {
-                richTextBox.Rtf = Rows[e.RowIndex].Cells[richTextColumnIndex].Value.ToString();
-                //Rowの高さを再計算する
-                richTextBox.Focus();
-                richTextBox.Select(richTextBox.Text.Length, 0);
-                richTextBox.ScrollToCaret();
-                Rows[e.RowIndex].Height = richTextBox.Height
-                    + SendMessage(richTextBox.Handle, EM_GETTHUMB, 0, 0) + 1;
-                // Reset the caret and remove the scroll bars once measuring is done, so the box
-                // shows its text from the top with no bar.
-                richTextBox.Select(0, 0);
-                richTextBox.ScrollBars = RichTextBoxScrollBars.None;
-                richTextBox.ReadOnly = true;
+                RichTextBox richTextBox = new RichTextBoxEx();
+                richTextBox.Name = "rtbCell" + rowIndex;
+                richTextBox.Visible = false;
+                richTextBox.Height = richTextColumnHeight;
+                richTextBox.Width = Columns[richTextColumnIndex].Width;
+                richTextBox.BorderStyle = BorderStyle.None;
+                richTextBox.BackColor = Rows[rowIndex].Cells[richTextColumnIndex].Style.BackColor;
+                // Added to Controls before the RTF is loaded and measured, so the box has a window
+                // handle for the focus, scroll and SendMessage calls below.
+                Controls.Add(richTextBox);
+                richTextBoxList.Add(richTextBox);
+                if (Rows[rowIndex].Cells[richTextColumnIndex].Value != null)
+                {
+                    richTextBox.Rtf = Rows[rowIndex].Cells[richTextColumnIndex].Value.ToString();
+                    //Rowの高さを再計算する
+                    richTextBox.Focus();
+                    richTextBox.Select(richTextBox.Text.Length, 0);
+                    richTextBox.ScrollToCaret();
+                    Rows[rowIndex].Height = richTextBox.Height
+                        + SendMessage(richTextBox.Handle, EM_GETTHUMB, 0, 0) + 1;
+                    // Reset the caret and remove the scroll bars once measuring is done, so the box
+                    // shows its text from the top with no bar.
+                    richTextBox.Select(0, 0);
+                    richTextBox.ScrollBars = RichTextBoxScrollBars.None;
+                    richTextBox.ReadOnly = true;
+                }
             }
         }
 
@@ -201,7 +203,7 @@ namespace TrialExamCommon.Compornent
             // Rows that are not yet attached to the grid (index below zero) have no box.
             if (e.Row.Index < 0) return;
             if (e.Row.Index < this.richTextBoxList.Count)
-                this.richTextBoxList[e.Row.Index].Visible = e.Row.State == DataGridViewElementStates.Displayed;
+                this.richTextBoxList[e.Row.Index].Visible = (e.Row.State & DataGridViewElementStates.Displayed) != 0;
         }
 
         #endregion

@@ -84,8 +84,10 @@ namespace TrialExamCommon.Compornent
 			// テキスト描画
 			e.Graphics.FillRectangle(Brushes.White, cellbounds);
 			e.Graphics.DrawRectangle(Pens.Gray, cellbounds);
-			// DrawString within a rectangle wraps the text; a null cell Value would throw here.
-			e.Graphics.DrawString(e.Value.ToString(), font, Brushes.Black, cellText, aligntype);
+			// DrawString within a rectangle wraps the text; the formatted value is drawn, as it is
+			// measured.
+			e.Graphics.DrawString(Convert.ToString(e.FormattedValue), font, Brushes.Black, cellText, aligntype);
+			aligntype.Dispose();
 
 			// Marks the cell as painted so the base painting is skipped.
 			e.Handled = true;
@@ -102,7 +104,10 @@ namespace TrialExamCommon.Compornent
 
 			// Row height is recalculated whenever a row is added or a value changes, so wrapped
 			// text always fits.
-			this.GetRowHeight(e.RowIndex);
+			for(Int32 rowIndex = e.RowIndex; rowIndex < e.RowIndex + e.RowCount; rowIndex++)
+			{
+				this.GetRowHeight(rowIndex);
+			}
 		}
 
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)

@@ -391,6 +391,7 @@ namespace TrialExam.View.Panel
                     // bar.
                     e.Paint(e.ClipBounds, paint);
                     e.Graphics.FillRectangle(brush, br);
+                    brush.Dispose();
                 }
                 else
                 {

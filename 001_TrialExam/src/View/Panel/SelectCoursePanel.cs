@@ -326,6 +326,7 @@ namespace TrialExam.View.Panel
                     Form cOption = new CourseOption(coursesList[Common.cNum]);
                     cOption.StartPosition = FormStartPosition.CenterParent;
                     DialogResult result = cOption.ShowDialog();
+                    cOption.Dispose();
                     // キャンセルが選択された場合は何もしない
                     if (result == DialogResult.Cancel)
                     {

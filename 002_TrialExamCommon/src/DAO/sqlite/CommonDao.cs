@@ -131,24 +131,29 @@ namespace TrialExamCommon.DAO.sqlite
 				flg = true;
 			}
 
-			_cmd.CommandText = sql;
-			_cmd.ExecuteNonQuery();
-			if (flg)
+			try
 			{
-				connClose();
+				_cmd.CommandText = sql;
+				_cmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				if (flg)
+				{
+					connClose();
+				}
 			}
 		}
 
 		public int GetMaxValue(string tableName)
 		{
 			int maxValue = 0;
-			// MAX on an empty table returns DBNull, and the cast to long would then throw rather
-			// than give 0.
+			// MAX on an empty table returns DBNull, which gives 0.
 			_cmd.CommandText = "SELECT MAX(" + tableName + "_id) FROM " + tableName;
 
-			if ((long)_cmd.ExecuteScalar() > 0)
+			if (_cmd.ExecuteScalar() is long max && max > 0)
 			{
-				maxValue = (int)(long)_cmd.ExecuteScalar();
+				maxValue = (int)max;
 			}
 
 			return maxValue;

@@ -23,8 +23,6 @@ namespace TrialExamCommon.DAO.sqlite
         /// <returns></returns>
         public List<Question> GetQuestions()
         {
-            SolutionDao solutionDao = new SolutionDao();
-
             StringBuilder sql = new StringBuilder();
             sql.Append("SELECT");
             sql.Append(" q.question_id");
@@ -61,16 +59,14 @@ namespace TrialExamCommon.DAO.sqlite
                     question.Exposition   = reader.GetString(5);
                     question.Type         = (QuestionType)reader.GetInt32(6);
                     // Column 7 comes from the outer-joined mapping. A question with no mapping row
-                    // gives NULL here.
-                    question.CourseId     = reader.GetInt32(7);
-                    question.Solutions    = solutionDao.GetSolutionByQuestion(question);
+                    // gives NULL here, read as course 0.
+                    question.CourseId     = reader.IsDBNull(7) ? 0 : reader.GetInt32(7);
                     questions.Add(question);
                 }
             }
 
             // Solutions are loaded only after the reader above is disposed, because GetSolutions
-            // reuses the same _cmd to run a new reader. This pass replaces the list set by
-            // solutionDao in the read loop.
+            // reuses the same _cmd to run a new reader.
             foreach (Question question in questions)
             {
                 question.Solutions = GetSolutions(question);
@@ -350,7 +346,7 @@ namespace TrialExamCommon.DAO.sqlite
                     question.Content = reader.GetString(4);
                     question.Exposition = reader.GetString(5);
                     question.Type = (QuestionType)reader.GetInt32(6);
-                    question.CourseId = reader.GetInt32(7);
+                    question.CourseId = reader.IsDBNull(7) ? 0 : reader.GetInt32(7);
                 }
             }
 
