@@ -61,7 +61,7 @@ namespace TrialExamCommon.DAO.sqlite
 					{
 						// remain_time is stored in milliseconds, for example 90000 becomes 1
 						// minute 30 seconds.
-						course.RemainTime = TimeSpan.FromMilliseconds((Double)reader.GetInt32(5));
+						course.RemainTime = TimeSpan.FromMilliseconds(reader.GetInt32(5));
 					}
 					if (!reader.IsDBNull(6))
 					{
@@ -116,7 +116,7 @@ namespace TrialExamCommon.DAO.sqlite
 					course.Random = Convert.ToBoolean(reader.GetString(4));
 					if (!reader.IsDBNull(5))
 					{
-						course.RemainTime = TimeSpan.FromMilliseconds((Double)reader.GetInt32(5));
+						course.RemainTime = TimeSpan.FromMilliseconds(reader.GetInt32(5));
 					}
 					if (!reader.IsDBNull(6))
 					{
@@ -408,7 +408,7 @@ namespace TrialExamCommon.DAO.sqlite
 		public void InitDataTable(TrialExamCommon.Model.Course course)
 		{
 			// The initial remaining time is the full timer, read as milliseconds.
-			object[] array = { course.Id, (int)course.Status, TimeSpan.FromMilliseconds((Double)course.Timer), course.Random };
+			object[] array = { course.Id, (int)course.Status, TimeSpan.FromMilliseconds(course.Timer), course.Random };
 			_dtCourse.LoadDataRow(array, true);
 		}
 	}
