@@ -66,8 +66,7 @@ namespace TrialExamCommon.Compornent
 			Rectangle cellText = cellbounds;
 
 			// アラインメントの取得
-			DataGridViewContentAlignment dataGridViewContentAlignment = DataGridViewContentAlignment.NotSet;
-			dataGridViewContentAlignment = dataGridViewCell.Style.Alignment;
+			DataGridViewContentAlignment dataGridViewContentAlignment = dataGridViewCell.Style.Alignment;
 
 			if(dataGridViewContentAlignment == DataGridViewContentAlignment.NotSet)
 			{
