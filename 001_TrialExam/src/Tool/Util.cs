@@ -45,7 +45,6 @@ namespace TrialExam.Tool {
 		 */
 		public static string GetTimerString(System.TimeSpan timeSpan){
 			bool		isNegative = false;		
-			string		format;
 			int			minutes;
 			int			minutesLength;
 			

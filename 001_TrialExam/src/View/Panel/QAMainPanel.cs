@@ -549,7 +549,7 @@ namespace TrialExam.View.Panel
                         // Each box is graded against the solution at the same index, so txtbList
                         // and question.Solutions must have the same length and order; ShowQuestion
                         // builds one box per solution to keep this true.
-                        string str = txtbList[i].Text.Clone().ToString();
+                        string str = txtbList[i].Text;
                         // 特定の文字だけ置き換え
                         str = str.Replace("\u3000", " ");
                         // 空白（連続空白もあり）を半角空白だけに置き換え
@@ -1011,8 +1011,7 @@ namespace TrialExam.View.Panel
         /// </summary>
         private void GoToSelectCoursePanel()
         {
-            UserControl selectCoursePanel;
-            selectCoursePanel = new SelectCoursePanel();
+            UserControl selectCoursePanel = new SelectCoursePanel();
             selectCoursePanel.Dock = DockStyle.Fill;
             this.Parent.SuspendLayout();
             this.Parent.Controls.Add(selectCoursePanel);

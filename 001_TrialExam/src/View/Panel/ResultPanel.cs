@@ -149,7 +149,7 @@ namespace TrialExam.View.Panel
                 }
                 // A question counts as right only if it has at least one stored answer and every
                 // stored answer is marked right. No answer at all means wrong.
-                this.rightness[i] = rawAnswers.Count == 0 ? false : true;
+                this.rightness[i] = rawAnswers.Count != 0;
                 foreach (Answer answer in rawAnswers)
                 {
                     this.rightness[i] &= answer.Rightness;
